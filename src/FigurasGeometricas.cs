@@ -1,0 +1,280 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shape game: pick every tile that matches the named shape; the board is rebuilt each time all
+/// matches are found, and the game ends after five boards.
+/// </summary>
+public class FigurasGeometricas : MonoBehaviour
+{
+    public Button[] botones;
+    public Sprite[] imagenes;
+    private int correctos;
+    private int incorrectos;
+    public Text positivo;
+    public Text negativo;
+    public Text figura;
+    public Canvas canvas;
+    public Image[] estrellas;
+    /// <summary>
+    /// These fields are static, so their values carry over when the scene loads again.
+    /// </summary>
+    private static int respuesta = 0;
+    private static int auxiliar = 0;
+    int[] numAlea;
+    private static int contador = 0;
+    public Button enunciado;
+    public Sprite[] figurasg;
+    string[] figuras = { "CUADRADO", "TRIANGULO", "CIRCULO" };
+    public AudioClip[] posiciones;
+    private static string palabra = "";
+
+    public AudioSource tipo;
+    public AudioClip[] starResult;
+    private bool _isPlaying = false;
+
+    public void ControlSonidos()
+    {
+        Debug.Log(enunciado.image.sprite.name.Substring(0, 4));
+        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[0]).ToLower().Substring(0, 5)))
+        {
+
+            AudioClip tipoClip = tipo.GetComponent<AudioClip>();
+            tipo.PlayOneShot(posiciones[0]);
+
+        }
+
+        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[1]).ToLower().Substring(0, 5)))
+        {
+
+            AudioClip tipoClip = tipo.GetComponent<AudioClip>();
+            tipo.PlayOneShot(posiciones[1]);
+
+        }
+
+        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[2]).ToLower().Substring(0, 5)))
+        {
+
+            AudioClip tipoClip = tipo.GetComponent<AudioClip>();
+            tipo.PlayOneShot(posiciones[2]);
+
+        }
+    }
+
+
+    private void ImagenesAleatorias()
+    {
+
+        // Index 0 is the array's default, so it is never drawn; imagenes needs at least seven
+        // sprites.
+        numAlea = new int[6];
+        for (int i = 0; i < numAlea.Length; i++)
+        {
+            int aux = Random.Range(0, imagenes.Length);
+            int comprobar = 0;
+
+            for (int j = 0; j < botones.Length; j++)
+            {
+                if (aux == numAlea[j])
+                {
+                    comprobar = 1;
+                    break;
+                }
+
+            }
+
+            if (comprobar == 1)
+            {
+                i--;
+            }
+            else
+            {
+                numAlea[i] = aux;
+            }
+        }
+
+
+
+        palabra = figuras[Random.Range(0, 3)];
+
+        figura.text = palabra;
+
+        if (palabra.ToLower().Equals("cuadrado"))
+        {
+            enunciado.GetComponent<Image>().sprite = figurasg[0];
+        }
+        else if (palabra.ToLower().Equals("triangulo"))
+        {
+            enunciado.GetComponent<Button>().image.sprite = figurasg[1];
+        }
+        else
+        {
+            enunciado.GetComponent<Button>().image.sprite = figurasg[2];
+        }
+
+        for (int i = 0; i < botones.Length; i++)
+        {
+
+            botones[i].GetComponent<Button>().interactable = true;
+            Sprite aux = imagenes[numAlea[i]];
+            string aux2 = aux.name;
+
+            botones[i].GetComponent<Button>();
+
+            botones[i].image.sprite = aux;
+
+
+            // Checks the first five letters in uppercase against the word, so shape sprite names
+            // must start with them.
+            if (imagenes[numAlea[i]].name.Substring(0, 5).ToUpper().Equals(palabra.Substring(0, 5)))
+            {
+
+
+                respuesta++;
+
+            }
+
+        }
+
+        // auxiliar adds up the target tiles on every board and is the full score for the game.
+        auxiliar = auxiliar + respuesta;
+
+        Debug.Log("valor del auxiliar=" + auxiliar);
+    }
+
+    public void Verificar(Button btn)
+    {
+
+        btn.GetComponent<Button>().interactable = false;
+
+        // Once every target tile has been picked, further picks do not count.
+        if (respuesta > 0)
+        {
+
+
+            if (btn.GetComponent<Image>().sprite.name.ToUpper().Substring(0, 5).Equals(palabra.Substring(0, 5)))
+            {
+
+                correctos++;
+                respuesta--;
+                positivo.text = correctos.ToString();
+                negativo.text = incorrectos.ToString();
+
+            }
+            else
+            {
+
+                incorrectos++;
+                correctos--;
+                respuesta--;
+                positivo.text = correctos.ToString();
+                negativo.text = incorrectos.ToString();
+
+            }
+        }
+
+
+        Debug.Log("valor del correctos=" + correctos);
+
+    }
+
+    public void mezclar(Button btn)
+    {
+        // mezclar does not change contador, so reshuffling does not use up a board.
+        if (contador < 5)
+        {
+
+
+            ImagenesAleatorias();
+            respuesta = 0;
+        }
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        ImagenesAleatorias();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        // This stays true once reached, so the report line is added again every frame after the
+        // fifth board.
+        if (contador == 5)
+        {
+
+
+            canvas.gameObject.SetActive(true);
+            
+                
+                
+                // Counting whole stars by auxiliar / 2 uses integer division, so Ceil has no
+                // effect.
+                if (correctos == auxiliar)
+                {
+
+                    for (int i = 0; i < estrellas.Length; i++)
+                    {
+
+                        estrellas[i].enabled = true;
+                    }
+
+                    if (!_isPlaying)
+                    {
+                        _isPlaying = true;
+                        AudioClip starOneff = starResult[0];
+                        tipo.PlayOneShot(starOneff);
+                    }
+                }
+                else if(correctos > Mathf.Ceil(auxiliar / 2) && correctos < auxiliar)
+                {
+                    for (int i = 0; i < estrellas.Length - 1; i++)
+                    {
+
+                        estrellas[i].enabled = true;
+
+                    }
+
+                    if (!_isPlaying)
+                    {
+                        _isPlaying = true;
+                        AudioClip starTwot = starResult[1];
+                        tipo.PlayOneShot(starTwot);
+                    }
+                }
+                else if(correctos <= Mathf.Ceil(auxiliar / 2))
+                {
+                    estrellas[0].enabled = true;
+
+                    if (!_isPlaying)
+                    {
+                        _isPlaying = true;
+                        AudioClip starThreef = starResult[2];
+                        tipo.PlayOneShot(starThreef);
+                    }
+
+                    
+                }
+            GuardarInforme obj = new GuardarInforme();
+            obj.GuardarLista(correctos, incorrectos);
+            
+        }
+        
+
+
+
+        // Zero targets left means the board is done and a new one is drawn; a board with no target
+        // tiles is skipped the same way.
+        if (respuesta == 0 )
+        {
+            contador++;
+            ImagenesAleatorias();
+        }
+
+
+    }
+
+
+
+}
