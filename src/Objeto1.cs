@@ -4,7 +4,7 @@ using UnityEngine;
 /// Draggable piece for one target; its static counts and locked flag are shared by all instances of
 /// this class and read by the controllers.
 /// </summary>
-public class Objeto1 : MonoBehaviour
+public class Objeto<T> : MonoBehaviour
 {
 
     [SerializeField] private Transform objeto1;
@@ -89,3 +89,5 @@ public class Objeto1 : MonoBehaviour
 
     }
 }
+
+public class Objeto1 : Objeto<Objeto1> { }

@@ -1,0 +1,1 @@
+public class objeto0 : Objeto<objeto0> { }

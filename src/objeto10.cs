@@ -1,0 +1,1 @@
+public class objeto10 : Objeto<objeto10> { }

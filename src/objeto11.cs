@@ -1,0 +1,1 @@
+public class objeto11 : Objeto<objeto11> { }

@@ -1,0 +1,1 @@
+public class objeto12 : Objeto<objeto12> { }

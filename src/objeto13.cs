@@ -1,0 +1,1 @@
+public class objeto13 : Objeto<objeto13> { }

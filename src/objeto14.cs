@@ -1,0 +1,1 @@
+public class objeto14 : Objeto<objeto14> { }

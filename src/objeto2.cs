@@ -1,0 +1,1 @@
+public class objeto2 : Objeto<objeto2> { }

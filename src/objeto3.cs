@@ -1,0 +1,1 @@
+public class objeto3 : Objeto<objeto3> { }

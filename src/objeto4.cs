@@ -1,0 +1,1 @@
+public class objeto4 : Objeto<objeto4> { }

@@ -1,0 +1,1 @@
+public class objeto5 : Objeto<objeto5> { }

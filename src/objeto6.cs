@@ -1,0 +1,1 @@
+public class objeto6 : Objeto<objeto6> { }

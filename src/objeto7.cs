@@ -1,0 +1,1 @@
+public class objeto7 : Objeto<objeto7> { }

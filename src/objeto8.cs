@@ -1,0 +1,1 @@
+public class objeto8 : Objeto<objeto8> { }

@@ -1,0 +1,1 @@
+public class objeto9 : Objeto<objeto9> { }
