@@ -197,13 +197,10 @@ public class ActividadContador : MonoBehaviour
                 AudioClip starOne = starResult[2];
                 tipo.PlayOneShot(starOne);
             }
+
+            GuardarInforme obj = new GuardarInforme();
+            obj.GuardarLista(correctos, incorrectos);
         }
-
-
-        // Runs on every answer, so each answer adds its own line to the report list, not only the
-        // final score.
-        GuardarInforme obj = new GuardarInforme();
-        obj.GuardarLista(correctos, incorrectos);
     }
     // Start is called before the first frame update
     void Start()

@@ -59,8 +59,7 @@ public class DTN : MonoBehaviour
             canvas[0].gameObject.SetActive(false);
             canvas[1].gameObject.SetActive(true);
 
-            // Seven right answers earns three stars; 6 fits no branch, so it shows no stars and
-            // plays no sound.
+            // Seven right answers earns three stars, 3 to 6 two, below 3 one.
             if (correcto == 7)
             {
 
@@ -74,7 +73,7 @@ public class DTN : MonoBehaviour
 
                 AudioClip starOne = starResult[0];
                 tipo.PlayOneShot(starOne);
-            } else if (correcto >= 3 && correcto < 6) 
+            } else if (correcto >= 3 && correcto < 7) 
             {
 
                 for (int i = 0; i < estrellas.Length - 1; i++)

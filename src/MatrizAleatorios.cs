@@ -160,7 +160,7 @@ public class MatrizAleatorios : MonoBehaviour
                 AudioClip clip = starResult[0];
                 tipo.PlayOneShot(clip);
             }
-            else if (positivo > 2 && positivo < 4)
+            else if (positivo >= 3 && positivo < 5)
             {
                 for (int i = 0; i < estrellas.Length - 1; i++)
                 {
@@ -169,7 +169,7 @@ public class MatrizAleatorios : MonoBehaviour
                 AudioClip clip = starResult[1];
                 tipo.PlayOneShot(clip);
             }
-            else if (positivo < 2)
+            else if (positivo < 3)
             {
                 estrellas[0].enabled = true;
                 AudioClip clip = starResult[2];

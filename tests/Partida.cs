@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -39,4 +40,39 @@ public abstract class Partida
         Jugar("informe");
         return File.ReadAllLines(Path.Combine(Application.persistentDataPath, "Ana.txt"));
     }
+
+    int lineasAntes;
+
+    /// <summary>Ana starts, and taps a game's button on the list.</summary>
+    protected void Entrar(string juego)
+    {
+        Jugar("escribir Ana", "comenzar");
+        lineasAntes = Informe().Length;
+        Jugar(juego);
+    }
+
+    /// <summary>Back on the list, the game's one new line in the report.</summary>
+    protected void Linea(string juego, int aciertos, int incorrectos)
+    {
+        Jugar("volver");
+        string linea = Assert.Single(Informe().Skip(lineasAntes));
+        Assert.Matches("^\\|Juego: " + juego + " +\\|cantidad de aciertos: " + aciertos
+            + " +\\|cantidad de incorrectos: " + incorrectos + "$", linea);
+    }
+
+    static readonly string[] sonidos = { "", "unaEstrella", "dosEstrellas", "tresEstrellas" };
+
+    /// <summary>The result screen shows that many stars, and its clip played.</summary>
+    protected void Estrellas(int estrellas, bool conSonido = true)
+    {
+        Assert.Equal(estrellas, Regex.Matches(anfitrion.Pantalla(), "^estrella\\d: ", RegexOptions.Multiline).Count);
+        if (conSonido) Assert.Contains("[sonido] " + sonidos[estrellas], salida.ToString());
+    }
+
+    /// <summary>The names of the tappable buttons named from the prefix whose picture starts, or
+    /// not, with the given letters.</summary>
+    protected string[] Botones(string prefijo, string inicio, bool iguales = true) => Motor.objetos
+        .Where(o => o.name.StartsWith(prefijo) && o.activeInHierarchy && o.GetComponent<Button>().enabled)
+        .Where(o => o.GetComponent<Image>().sprite.name.StartsWith(inicio) == iguales)
+        .Select(o => o.name).ToArray();
 }

@@ -120,7 +120,8 @@ namespace UnityEngine
     /// <summary>What the host drives: the loaded scene's objects and one frame at a time.</summary>
     public static class Motor
     {
-        public const float paso = 0.1f;
+        public const int porSegundo = 10;
+        public const float paso = 1f / porSegundo;
         public static readonly List<GameObject> objetos = new List<GameObject>();
         static readonly List<(IEnumerator rutina, float hasta)> rutinas = new List<(IEnumerator, float)>();
         static int fotogramas;
@@ -146,7 +147,7 @@ namespace UnityEngine
         /// <summary>Time moves one step; then pending Start, Update, and the routines now due.</summary>
         public static void Fotograma()
         {
-            Time.time = ++fotogramas * paso;
+            Time.time = ++fotogramas / (float)porSegundo;
             foreach (MonoBehaviour m in Activos().ToList())
             {
                 if (!m.iniciado && m.enabled && m.gameObject.activeInHierarchy)
