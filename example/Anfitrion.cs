@@ -135,6 +135,6 @@ public partial class Anfitrion
         Transform lugar = (Transform)pieza.GetComponent<MonoBehaviour>().GetType().BaseType
             .GetField("objeto1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
             .GetValue(pieza.GetComponent<MonoBehaviour>());
-        return lugar.name + " " + Lugar(lugar);
+        return lugar.name + " en " + Lugar(lugar);
     }
 }

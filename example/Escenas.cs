@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,6 +21,11 @@ public partial class Anfitrion
             "amarillo1 amarillo2 amarillo3 azul1 azul2 azul3 rojo1 rojo2 rojo3", "amarillo azul rojo", "amarillo rojo azul"),
         ["Nombres"] = Nombres,
         ["Posiciones"] = Posiciones,
+        ["Parejas"] = () => Piezas(Con<ControlObjetos>("control"), 2),
+        ["Trios"] = () => Piezas(Con<ControlObjetos1>("control"), 3),
+        ["Figuras"] = Figuras,
+        ["MayorMenor"] = Comparar,
+        ["Secuencias"] = Ordenar,
     };
 
     static GameObject Objeto(string nombre, GameObject padre = null) => new GameObject(nombre, padre);
@@ -86,6 +92,11 @@ public partial class Anfitrion
         ("colores2", "Colores 2", "Colores"),
         ("nombres", "Nombres", "Nombres"),
         ("posiciones", "Posiciones", "Posiciones"),
+        ("parejas", "Parejas", "Parejas"),
+        ("trios", "Tríos", "Trios"),
+        ("figuras", "Figuras", "Figuras"),
+        ("mayormenor", "Mayor y menor", "MayorMenor"),
+        ("secuencias", "Secuencias", "Secuencias"),
     };
 
     void Juegos()
@@ -229,6 +240,89 @@ public partial class Anfitrion
         juego.Negative = new AudioClip("mal");
         juego.clickSource = juego.tipo = Altavoz();
         juego.starResult = Estrellas();
+        Volver();
+    }
+
+    /// <summary>Both drag games: five sections of pieces, each piece with its place above it.</summary>
+    void Piezas(MonoBehaviour control, int porSeccion)
+    {
+        dynamic juego = control;
+        control.gameObject.AddComponent<ControladorGame>();
+        GameObject recompensa = Con<Animator>("recompensa").gameObject;
+        GameObject[] secciones = new GameObject[5];
+        for (int s = 0; s < secciones.Length; s++)
+        {
+            secciones[s] = Objeto("seccion" + (s + 1));
+            for (int k = 0; k < porSeccion; k++)
+            {
+                int n = s * porSeccion + k;
+                Transform lugar = Objeto("lugar" + n, secciones[s]).transform;
+                lugar.position = new Vector2(3 * k, 4);
+                GameObject pieza = Objeto("objeto" + n, secciones[s]);
+                pieza.transform.position = new Vector2(3 * k, 0);
+                pieza.AddComponent<Collider2D>();
+                dynamic script = pieza.AddComponent(typeof(Objeto1).Assembly.GetType(n == 1 ? "Objeto1" : "objeto" + n));
+                script.objeto = recompensa;
+                // The private serialized field, set as the engine's deserialiser would.
+                ((object)script).GetType().BaseType.GetField("objeto1", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(script, lugar);
+            }
+        }
+        juego.secciones = secciones;
+        juego.final = Final(out Image[] estrellas);
+        juego.estrellas = estrellas;
+        juego.tipo = Altavoz();
+        juego.starResult = Estrellas();
+        Volver();
+    }
+
+    void Figuras()
+    {
+        FigurasGeometricas juego = Con<FigurasGeometricas>("figuras");
+        juego.imagenes = Sprites("cuadrado1", "cuadrado2", "cuadrado3", "triangulo1", "triangulo2", "triangulo3", "circulo1", "circulo2", "circulo3");
+        juego.figurasg = Sprites("cuadrado", "triangulo", "circulo");
+        juego.posiciones = Clips("cuadrado", "triangulo", "circulo");
+        juego.figura = Texto("palabra", null, "");
+        juego.enunciado = Boton("forma", null, null, b => juego.ControlSonidos());
+        juego.botones = new[] { 1, 2, 3, 4, 5, 6 }.Select(i => Boton("ficha" + i, null, null, juego.Verificar)).ToArray();
+        Boton("mezclar", null, "Mezclar", juego.mezclar);
+        juego.positivo = Texto("aciertos", null, "0");
+        juego.negativo = Texto("errores", null, "0");
+        juego.canvas = Final(out juego.estrellas);
+        juego.tipo = Altavoz();
+        juego.starResult = Estrellas();
+        Volver();
+    }
+
+    void Comparar()
+    {
+        MayorMenor juego = Con<MayorMenor>("mayormenor");
+        Sprite[] Serie(string cosa) => Sprites(new[] { 1, 2, 3, 4, 5, 6 }.Select(i => i + cosa).ToArray());
+        juego.robot = Serie("robot");
+        juego.mariposa = Serie("mariposa");
+        juego.caracol = Serie("caracol");
+        juego.comparadores = new[] { Boton("primero", null, null, juego.ValidarSeleccion), Boton("segundo", null, null, juego.ValidarSeleccion) };
+        juego.Enunciado = Clips("menor", "mayor");
+        juego.positivo = Texto("aciertos", null, "0");
+        juego.negativo = Texto("errores", null, "0");
+        juego.final = Final(out juego.estrellas);
+        juego.AudioSource = juego.tipo = Altavoz();
+        juego.starResult = Estrellas();
+        Volver();
+    }
+
+    void Ordenar()
+    {
+        Secuencias juego = Con<Secuencias>("secuencias");
+        GameObject pantalla = Con<Canvas>("juego").gameObject;
+        juego.imagenes = juego.resultadosI = Sprites("sol", "luna", "nube");
+        juego.secuencias = new[] { Imagen("secuencia1", pantalla, null), Imagen("secuencia2", pantalla, null) };
+        juego.imaBotones = new[] { Boton("primero", pantalla, null, juego.Resultados, "pregunta"), Boton("segundo", pantalla, null, juego.Resultados, "pregunta") };
+        Boton("comprobar1", pantalla, "Comprobar", b => juego.Verificar(juego.imaBotones[0]));
+        Boton("comprobar2", pantalla, "Comprobar", b => juego.Verificar(juego.imaBotones[1]));
+        juego.correcto = Texto("aciertos", pantalla, "0");
+        juego.incorrect = Texto("errores", pantalla, "0");
+        juego.canvas = new[] { pantalla.GetComponent<Canvas>(), Final(out juego.estrellas) };
         Volver();
     }
 }

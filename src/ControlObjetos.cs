@@ -17,6 +17,7 @@ public class ControlObjetos : MonoBehaviour
     public AudioSource tipo;
     public AudioClip[] starResult;
     private bool _isPlaying;
+    private bool terminado;
 
     void Start()
     {
@@ -72,8 +73,12 @@ public class ControlObjetos : MonoBehaviour
             resultado = resultado + objeto8.correctos + objeto9.correctos;
             resultadoer = resultadoer + objeto8.incorrectos + objeto9.incorrectos;
 
-            // This starts a new coroutine every frame while the last pair stays locked.
-            StartCoroutine(ExampleCoroutine());
+            // The result is given once, however long the last section stays locked.
+            if (!terminado)
+            {
+                terminado = true;
+                StartCoroutine(ExampleCoroutine());
+            }
 
 
 
@@ -83,7 +88,6 @@ public class ControlObjetos : MonoBehaviour
     {
         yield return new WaitForSeconds(2);
         final.gameObject.SetActive(true);
-        // A total of exactly 8 matches no branch and shows no stars.
         if (resultado > 8)
         {
             for (int i = 0; i < estrellas.Length; i++)
@@ -101,7 +105,7 @@ public class ControlObjetos : MonoBehaviour
             }
         }
 
-        else if (resultado >= 4 && resultado < 8)
+        else if (resultado >= 4 && resultado <= 8)
         {
             for (int i = 0; i < estrellas.Length - 1; i++)
             {

@@ -16,6 +16,7 @@ public class ControlObjetos1 : MonoBehaviour
     public AudioSource tipo;
     public AudioClip[] starResult;
     private bool _isPlaying;
+    private bool terminado;
 
 
     void Start()
@@ -70,14 +71,18 @@ public class ControlObjetos1 : MonoBehaviour
 
             resultado = resultado + objeto12.correctos + objeto13.correctos + objeto14.correctos;
             resultadoer = resultadoer + objeto12.incorrectos + objeto13.incorrectos + objeto14.incorrectos;
-            StartCoroutine(ExampleCoroutine());
+            // The result is given once, however long the last section stays locked.
+            if (!terminado)
+            {
+                terminado = true;
+                StartCoroutine(ExampleCoroutine());
+            }
         }
     }
     IEnumerator ExampleCoroutine()
     {
         yield return new WaitForSeconds(2);
         final.gameObject.SetActive(true);
-        // A total of exactly 13 matches no branch and shows no stars.
         if (resultado > 13)
         {
             for (int i = 0; i < estrellas.Length; i++)
@@ -93,7 +98,7 @@ public class ControlObjetos1 : MonoBehaviour
             }
         }
 
-        else if (resultado >= 7 && resultado < 13)
+        else if (resultado >= 7 && resultado <= 13)
         {
             for (int i = 0; i < estrellas.Length - 1; i++)
             {

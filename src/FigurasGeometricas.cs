@@ -16,13 +16,10 @@ public class FigurasGeometricas : MonoBehaviour
     public Text figura;
     public Canvas canvas;
     public Image[] estrellas;
-    /// <summary>
-    /// These fields are static, so their values carry over when the scene loads again.
-    /// </summary>
-    private static int respuesta = 0;
-    private static int auxiliar = 0;
+    private int respuesta = 0;
+    private int auxiliar = 0;
     int[] numAlea;
-    private static int contador = 0;
+    private int contador = 0;
     public Button enunciado;
     public Sprite[] figurasg;
     string[] figuras = { "CUADRADO", "TRIANGULO", "CIRCULO" };
@@ -199,8 +196,7 @@ public class FigurasGeometricas : MonoBehaviour
     void Update()
     {
 
-        // This stays true once reached, so the report line is added again every frame after the
-        // fifth board.
+        // The result is given once: contador then passes 5.
         if (contador == 5)
         {
 
@@ -258,18 +254,21 @@ public class FigurasGeometricas : MonoBehaviour
                 }
             GuardarInforme obj = new GuardarInforme();
             obj.GuardarLista(correctos, incorrectos);
-            
+            contador++;
         }
         
 
 
 
-        // Zero targets left means the board is done and a new one is drawn; a board with no target
-        // tiles is skipped the same way.
-        if (respuesta == 0 )
+        // Zero targets left means the board is done and a new one is drawn, until the fifth is
+        // done; a board with no target tiles is skipped the same way.
+        if (respuesta == 0 && contador < 5)
         {
             contador++;
-            ImagenesAleatorias();
+            if (contador < 5)
+            {
+                ImagenesAleatorias();
+            }
         }
 
 

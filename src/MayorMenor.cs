@@ -18,7 +18,7 @@ public class MayorMenor : MonoBehaviour
     public AudioSource AudioSource;
     string enunPalabra;
 
-    static int correctos, incorrectos;
+    int correctos, incorrectos;
     public Text positivo, negativo;
     int avance = 1, inicial, secundario = 1;
     public Canvas final;

@@ -10,6 +10,7 @@ public class Objeto<T> : MonoBehaviour
     [SerializeField] private Transform objeto1;
     private Vector2 initialPosition;
     private float deltaX, deltaY;
+    private bool arrastrado;
     public static bool locked;
 
     private Vector2 mousePosition;
@@ -22,6 +23,9 @@ public class Objeto<T> : MonoBehaviour
     void Start()
     {
         initialPosition = transform.position;
+        // Each game starts from zero, also when the scene is played again.
+        correctos = 0;
+        incorrectos = 0;
 
     }
 
@@ -45,6 +49,7 @@ public class Objeto<T> : MonoBehaviour
                     {
                         deltaX = touchPosition.x - transform.position.x;
                         deltaY = touchPosition.y - transform.position.y;
+                        arrastrado = true;
 
                     }
 
@@ -64,6 +69,12 @@ public class Objeto<T> : MonoBehaviour
 
                 case TouchPhase.Ended:
 
+                    // Only the piece that the touch began on counts the drop.
+                    if (!arrastrado)
+                    {
+                        break;
+                    }
+                    arrastrado = false;
 
                     // A drop within 0.5 world units on both axes snaps to the target and locks it.
                     if (Mathf.Abs(transform.position.x - objeto1.position.x) <= .5 && Mathf.Abs(transform.position.y - objeto1.position.y) <= .5)

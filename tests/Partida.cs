@@ -43,10 +43,10 @@ public abstract class Partida
 
     int lineasAntes;
 
-    /// <summary>Ana starts, and taps a game's button on the list.</summary>
+    /// <summary>Ana starts, or is back on the list, and taps a game's button.</summary>
     protected void Entrar(string juego)
     {
-        Jugar("escribir Ana", "comenzar");
+        if (anfitrion.escena == "Menu") Jugar("escribir Ana", "comenzar");
         lineasAntes = Informe().Length;
         Jugar(juego);
     }
@@ -60,6 +60,8 @@ public abstract class Partida
             + " +\\|cantidad de incorrectos: " + incorrectos + "$", linea);
     }
 
+    protected string UltimoSonido => Regex.Matches(salida.ToString(), @"\[sonido\] (\S+)").Last().Groups[1].Value;
+
     static readonly string[] sonidos = { "", "unaEstrella", "dosEstrellas", "tresEstrellas" };
 
     /// <summary>The result screen shows that many stars, and its clip played.</summary>
@@ -72,7 +74,7 @@ public abstract class Partida
     /// <summary>The names of the tappable buttons named from the prefix whose picture starts, or
     /// not, with the given letters.</summary>
     protected string[] Botones(string prefijo, string inicio, bool iguales = true) => Motor.objetos
-        .Where(o => o.name.StartsWith(prefijo) && o.activeInHierarchy && o.GetComponent<Button>().enabled)
+        .Where(o => o.name.StartsWith(prefijo) && o.activeInHierarchy && o.GetComponent<Button>().enabled && o.GetComponent<Button>().interactable)
         .Where(o => o.GetComponent<Image>().sprite.name.StartsWith(inicio) == iguales)
         .Select(o => o.name).ToArray();
 }
