@@ -52,7 +52,7 @@ namespace UnityEngine
         public static void Quit() { cerrada = true; }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {

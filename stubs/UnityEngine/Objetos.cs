@@ -31,7 +31,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         readonly List<Component> componentes = new List<Component>();
-        public readonly List<GameObject> hijos = new List<GameObject>();
+        internal readonly List<GameObject> hijos = new List<GameObject>();
         public GameObject padre { get; }
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (padre == null || padre.activeInHierarchy);
@@ -61,7 +61,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-        public IEnumerable<Component> Componentes => componentes;
+        internal IEnumerable<Component> Componentes => componentes;
     }
 
     public class Component : Object
