@@ -13,10 +13,10 @@ public partial class Anfitrion
     readonly Dictionary<GameObject, Action<Button>> clics = new Dictionary<GameObject, Action<Button>>();
     public string escena { get; private set; }
 
-    public Anfitrion(string inicio = "Menu")
+    public Anfitrion()
     {
         Application.cerrada = false;
-        SceneManager.LoadScene(inicio);
+        SceneManager.LoadScene("Menu");
         Fotograma();
     }
 
@@ -130,11 +130,14 @@ public partial class Anfitrion
 
     static string Lugar(Transform t) => "(" + t.position.x + ", " + t.position.y + ")";
 
+    /// <summary>A piece's private serialized field that holds its place.</summary>
+    static System.Reflection.FieldInfo CampoLugar(MonoBehaviour pieza) => pieza.GetType().BaseType
+        .GetField("objeto1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
     static string SuLugar(Component pieza)
     {
-        Transform lugar = (Transform)pieza.GetComponent<MonoBehaviour>().GetType().BaseType
-            .GetField("objeto1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .GetValue(pieza.GetComponent<MonoBehaviour>());
+        MonoBehaviour script = pieza.GetComponent<MonoBehaviour>();
+        Transform lugar = (Transform)CampoLugar(script).GetValue(script);
         return lugar.name + " en " + Lugar(lugar);
     }
 }

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -261,11 +260,10 @@ public partial class Anfitrion
                 GameObject pieza = Objeto("objeto" + n, secciones[s]);
                 pieza.transform.position = new Vector2(3 * k, 0);
                 pieza.AddComponent<Collider2D>();
-                dynamic script = pieza.AddComponent(typeof(Objeto1).Assembly.GetType(n == 1 ? "Objeto1" : "objeto" + n));
-                script.objeto = recompensa;
+                MonoBehaviour script = (MonoBehaviour)pieza.AddComponent(typeof(Objeto1).Assembly.GetType(n == 1 ? "Objeto1" : "objeto" + n));
+                ((dynamic)script).objeto = recompensa;
                 // The private serialized field, set as the engine's deserialiser would.
-                ((object)script).GetType().BaseType.GetField("objeto1", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(script, lugar);
+                CampoLugar(script).SetValue(script, lugar);
             }
         }
         juego.secciones = secciones;
