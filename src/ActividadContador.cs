@@ -26,9 +26,8 @@ public class ActividadContador : MonoBehaviour
 
     public void ImaAleatorias()
     {
-        // Five distinct picture indices. Index 0 is already the array's default, so a draw of 0 is
-        // always rejected as a duplicate and 0 never ends up in the set; imagenes needs at least
-        // six sprites or this loop never finishes.
+        // Five distinct picture indices; imagenes needs at least five sprites or this loop never
+        // finishes.
         int[] numAlea = new int[5];
 
         int aux;
@@ -39,7 +38,7 @@ public class ActividadContador : MonoBehaviour
             aux = Random.Range(0, imagenes.Length);
             comprobar = 0;
 
-            for (int j = 0; j < numAlea.Length; j++)
+            for (int j = 0; j < i; j++)
             {
                 if (aux == numAlea[j])
                 {
@@ -102,7 +101,7 @@ public class ActividadContador : MonoBehaviour
             int aux = Random.Range(0, valor);
             int comprobar = 0;
 
-            for (int j = 0; j < numa.Length; j++)
+            for (int j = 0; j < i; j++)
             {
                 if (aux == numa[j])
                 {

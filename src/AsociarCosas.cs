@@ -59,8 +59,8 @@ public class AsociarCosas : MonoBehaviour
 
     public void Sonido(AudioClip audio)
     {
-        AudioClip clickClip = clickSource.GetComponent<AudioClip>();
-        clickSource.PlayOneShot(audio);
+        AudioClip clickClip = audio;
+        clickSource.PlayOneShot(clickClip);
     }
 
     /// <summary>

@@ -41,17 +41,14 @@ public class ControlColoresS : MonoBehaviour
     public void ImaAleatorias()
     {
 
-        // Index 0 is the array's default, so it always counts as taken and is never drawn;
-        // imagenes needs at least seven sprites.
+        // imagenes needs at least six sprites.
         int[] numa = new int[6];
         for (int i = 0; i < numa.Length; i++)
         {
             int aux = Random.Range(0, imagenes.Length);
             int comprobar = 0;
 
-            // The duplicate check looks only at the first botones.Length slots, so botones.Length
-            // must not exceed 6.
-            for (int j = 0; j < botones.Length; j++)
+            for (int j = 0; j < i; j++)
             {
                 if (aux == numa[j])
                 {
@@ -117,7 +114,7 @@ public class ControlColoresS : MonoBehaviour
 
                 AudioClip starOne = starResult[0];
                 tipo.PlayOneShot(starOne);
-            } else if (correctos > Mathf.Ceil(numCorrectos / 2) && correctos < numCorrectos)
+            } else if (correctos > Mathf.Ceil(numCorrectos / 2f) && correctos < numCorrectos)
             {
                 for (int i = 0; i < estrellas.Length - 1; i++)
                 {
@@ -128,7 +125,7 @@ public class ControlColoresS : MonoBehaviour
                 AudioClip starTwo = starResult[1];
                 tipo.PlayOneShot(starTwo);
             }
-            else if (correctos <= Mathf.Ceil(numCorrectos / 2))
+            else if (correctos <= Mathf.Ceil(numCorrectos / 2f))
             {
                 estrellas[0].enabled = true;
 
@@ -163,15 +160,15 @@ public class ControlColoresS : MonoBehaviour
         if (guardar.Substring(0, 4).Equals(coloresPrimarios[valorColor].Substring(0, 4)))
         {
 
-            AudioClip clickClip = clickSource.GetComponent<AudioClip>();
-            clickSource.PlayOneShot(Positive);
+            AudioClip clickClip = Positive;
+            clickSource.PlayOneShot(clickClip);
             correctos++;
             positivo.text = correctos.ToString();
         }
         else
         {
-            AudioClip clickClip = clickSource.GetComponent<AudioClip>();
-            clickSource.PlayOneShot(Negative);
+            AudioClip clickClip = Negative;
+            clickSource.PlayOneShot(clickClip);
             incorrectos++;
             // A wrong pick also takes a point off, so correctos can go below zero.
             correctos--;

@@ -18,46 +18,46 @@ public class ControlSonido : MonoBehaviour
         // The names must match exactly, with case included; any other name plays nothing.
         if (boton.image.sprite.name.Equals("amarillo"))
         {
-            AudioClip audio = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(color[0]);
+            AudioClip audio = color[0];
+            tipo.PlayOneShot(audio);
 
         }
 
         if (boton.image.sprite.name.Equals("rojo"))
         {
-            AudioClip audio = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(color[1]);
+            AudioClip audio = color[1];
+            tipo.PlayOneShot(audio);
         }
 
         if (boton.image.sprite.name.Equals("azul"))
         {
-            AudioClip audio = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(color[2]);
+            AudioClip audio = color[2];
+            tipo.PlayOneShot(audio);
         }
 
         if (boton.image.sprite.name.Equals("morado"))
         {
-            AudioClip audio = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(color[0]);
+            AudioClip audio = color[0];
+            tipo.PlayOneShot(audio);
         }
 
         if (boton.image.sprite.name.Equals("tomate"))
         {
-            AudioClip audio = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(color[1]);
+            AudioClip audio = color[1];
+            tipo.PlayOneShot(audio);
         }
 
         if (boton.image.sprite.name.Equals("verde"))
         {
-            AudioClip audio = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(color[2]);
+            AudioClip audio = color[2];
+            tipo.PlayOneShot(audio);
         }
     }
   
     public void clickSound(Button btn)
     {
-        AudioClip clickClip = clickSource.GetComponent<AudioClip>();
-        clickSource.PlayOneShot(SoundClick);
+        AudioClip clickClip = SoundClick;
+        clickSource.PlayOneShot(clickClip);
     }
     // Start is called before the first frame update
     void Start()

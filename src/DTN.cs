@@ -114,7 +114,7 @@ public class DTN : MonoBehaviour
 
     public void Sonido(AudioClip audio)
     {
-        AudioClip clickClip = clickSource.GetComponent<AudioClip>();
-        clickSource.PlayOneShot(audio);
+        AudioClip clickClip = audio;
+        clickSource.PlayOneShot(clickClip);
     }
 }

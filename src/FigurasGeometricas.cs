@@ -36,24 +36,24 @@ public class FigurasGeometricas : MonoBehaviour
         if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[0]).ToLower().Substring(0, 5)))
         {
 
-            AudioClip tipoClip = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(posiciones[0]);
+            AudioClip tipoClip = posiciones[0];
+            tipo.PlayOneShot(tipoClip);
 
         }
 
         if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[1]).ToLower().Substring(0, 5)))
         {
 
-            AudioClip tipoClip = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(posiciones[1]);
+            AudioClip tipoClip = posiciones[1];
+            tipo.PlayOneShot(tipoClip);
 
         }
 
         if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[2]).ToLower().Substring(0, 5)))
         {
 
-            AudioClip tipoClip = tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(posiciones[2]);
+            AudioClip tipoClip = posiciones[2];
+            tipo.PlayOneShot(tipoClip);
 
         }
     }
@@ -62,15 +62,14 @@ public class FigurasGeometricas : MonoBehaviour
     private void ImagenesAleatorias()
     {
 
-        // Index 0 is the array's default, so it is never drawn; imagenes needs at least seven
-        // sprites.
+        // imagenes needs at least six sprites.
         numAlea = new int[6];
         for (int i = 0; i < numAlea.Length; i++)
         {
             int aux = Random.Range(0, imagenes.Length);
             int comprobar = 0;
 
-            for (int j = 0; j < botones.Length; j++)
+            for (int j = 0; j < i; j++)
             {
                 if (aux == numAlea[j])
                 {
@@ -177,13 +176,14 @@ public class FigurasGeometricas : MonoBehaviour
 
     public void mezclar(Button btn)
     {
-        // mezclar does not change contador, so reshuffling does not use up a board.
+        // mezclar does not change contador, so reshuffling does not use up a board; the targets
+        // still on the old board come off the full score.
         if (contador < 5)
         {
 
-
-            ImagenesAleatorias();
+            auxiliar = auxiliar - respuesta;
             respuesta = 0;
+            ImagenesAleatorias();
         }
     }
     // Start is called before the first frame update
@@ -205,8 +205,6 @@ public class FigurasGeometricas : MonoBehaviour
             
                 
                 
-                // Counting whole stars by auxiliar / 2 uses integer division, so Ceil has no
-                // effect.
                 if (correctos == auxiliar)
                 {
 
@@ -223,7 +221,7 @@ public class FigurasGeometricas : MonoBehaviour
                         tipo.PlayOneShot(starOneff);
                     }
                 }
-                else if(correctos > Mathf.Ceil(auxiliar / 2) && correctos < auxiliar)
+                else if(correctos > Mathf.Ceil(auxiliar / 2f) && correctos < auxiliar)
                 {
                     for (int i = 0; i < estrellas.Length - 1; i++)
                     {
@@ -239,7 +237,7 @@ public class FigurasGeometricas : MonoBehaviour
                         tipo.PlayOneShot(starTwot);
                     }
                 }
-                else if(correctos <= Mathf.Ceil(auxiliar / 2))
+                else if(correctos <= Mathf.Ceil(auxiliar / 2f))
                 {
                     estrellas[0].enabled = true;
 

@@ -44,9 +44,7 @@ public class ImagenesAleatorias : MonoBehaviour
             numero = Random.Range(0, imagenes.Length);
             guardarnumero = 0;
 
-            // Scans by botones.Length but indexes valores, so botones must not outnumber valores
-            // (four). Unfilled slots are still zero, which means index 0 is rejected until filled.
-            for (int y = 0; y < botones.Length; y++)
+            for (int y = 0; y < x; y++)
             {
 
                 if (numero == valores[y])
@@ -179,15 +177,15 @@ public class ImagenesAleatorias : MonoBehaviour
 
         if (comparar.Equals(coloresPrimarios[valorColor]))
         {
-            clickSource.GetComponent<AudioClip>();
-            clickSource.PlayOneShot(Positive);
+            AudioClip clickClip = Positive;
+            clickSource.PlayOneShot(clickClip);
             correctos++;
             positivo.text = "" + correctos.ToString();
         }
         else
         {
-            clickSource.GetComponent<AudioClip>();
-            clickSource.PlayOneShot(Negative);
+            AudioClip clickClip = Negative;
+            clickSource.PlayOneShot(clickClip);
             incorrectos++;
             // A wrong pick also takes one off correctos, so the final score can drop below the
             // number of right picks.

@@ -30,13 +30,12 @@ public class MatrizAleatorios : MonoBehaviour
         numAlea = new int[5];
         int numero;
         int guardarnumero;
-        // Needs imagenes to hold at least five sprites and botones no more than five; index 0 is
-        // treated as already taken until some slot holds it.
+        // Needs imagenes to hold at least five sprites and botones no more than five.
         for (int x = 0; x < numAlea.Length; x++)
         {
             numero = Random.Range(0, imagenes.Length);
             guardarnumero = 0;
-            for (int y = 0; y < botones.Length; y++)
+            for (int y = 0; y < x; y++)
             {
                 if (numero == numAlea[y])
                 {
@@ -89,38 +88,38 @@ public class MatrizAleatorios : MonoBehaviour
         // must be at least five characters and posiciones needs six clips.
         if (btn.image.sprite.name.Substring(0, 5).Equals("atras"))
         {
-            tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(posiciones[0]);
+            AudioClip tipoClip = posiciones[0];
+            tipo.PlayOneShot(tipoClip);
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("debaj"))
         {
 
-            tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(posiciones[1]);
+            AudioClip tipoClip = posiciones[1];
+            tipo.PlayOneShot(tipoClip);
 
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("delan"))
         {
 
-            tipo.GetComponent<AudioClip>();
+            AudioClip tipoClip = posiciones[2];
 
-            tipo.PlayOneShot(posiciones[2]);
+            tipo.PlayOneShot(tipoClip);
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("encim"))
         {
-            tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(posiciones[3]);
+            AudioClip tipoClip = posiciones[3];
+            tipo.PlayOneShot(tipoClip);
 
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("arrib"))
         {
-            tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(posiciones[4]);
+            AudioClip tipoClip = posiciones[4];
+            tipo.PlayOneShot(tipoClip);
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("abajo"))
         {
-            tipo.GetComponent<AudioClip>();
-            tipo.PlayOneShot(posiciones[5]);
+            AudioClip tipoClip = posiciones[5];
+            tipo.PlayOneShot(tipoClip);
         }
     }
 
@@ -132,15 +131,15 @@ public class MatrizAleatorios : MonoBehaviour
     {
         if (button.image.sprite.name.Equals(btn.image.sprite.name))
         {
-            clickSource.GetComponent<AudioClip>();
-            clickSource.PlayOneShot(Positive);
+            AudioClip clickClip = Positive;
+            clickSource.PlayOneShot(clickClip);
             positivo++;
             correcto.text = "" + positivo;
         }
         else
         {
-            clickSource.GetComponent<AudioClip>();
-            clickSource.PlayOneShot(Negative);
+            AudioClip clickClip = Negative;
+            clickSource.PlayOneShot(clickClip);
             negativo++;
             incorrecto.text = "" + negativo;
         }

@@ -68,14 +68,14 @@ public class MayorMenor : MonoBehaviour
         // Odd steps ask for "mayor", even steps for "menor", so step 1 asks for the bigger item.
         if (avance % 2 == 0)
         {
-            AudioSource.GetComponent<AudioClip>();
-            AudioSource.PlayOneShot(Enunciado[0]);
+            AudioClip clip = Enunciado[0];
+            AudioSource.PlayOneShot(clip);
             enunPalabra = "menor";
         }
         else
         {
-            AudioSource.GetComponent<AudioClip>();
-            AudioSource.PlayOneShot(Enunciado[1]);
+            AudioClip clip = Enunciado[1];
+            AudioSource.PlayOneShot(clip);
             enunPalabra = "mayor";
         }
 
@@ -173,6 +173,9 @@ public class MayorMenor : MonoBehaviour
             }
         }
 
+        // The buttons wait with the next comparison, so one answer is scored per step.
+        comparadores[0].enabled = false;
+        comparadores[1].enabled = false;
         StartCoroutine(ExampleCoroutine());
     }
     IEnumerator ExampleCoroutine()
@@ -222,6 +225,8 @@ public class MayorMenor : MonoBehaviour
             secundario++;
             AsignarComparacion();
             SeleccionarEnunciado();
+            comparadores[0].enabled = true;
+            comparadores[1].enabled = true;
         }
     }
     IEnumerator ExaCoroutine()

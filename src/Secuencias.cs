@@ -28,7 +28,7 @@ public class Secuencias : MonoBehaviour
             numero = Random.Range(0, imagenes.Length);
             guardarnumero = 0;
 
-            for (int y = 0; y < secuencias.Length; y++)
+            for (int y = 0; y < x; y++)
             {
 
                 if (numero == valores[y])

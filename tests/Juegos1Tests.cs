@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -132,5 +133,25 @@ public class PosicionesTests : Partida
         for (int i = 0; i < 5; i++) Jugar(Botones("casilla", Objetivo, i >= errores)[0]);
         Estrellas(estrellas);
         Linea("Posiciones", 5 - errores, errores);
+    }
+}
+
+/// <summary>The boards are drawn from all the pictures, the first one too.</summary>
+public class SorteosTests : Partida
+{
+    [Theory]
+    [InlineData("colores1", "ficha\\d: morado1 ")]
+    [InlineData("colores2", "ficha\\d: amarillo1 ")]
+    [InlineData("posiciones", "casilla\\d: atras ")]
+    [InlineData("figuras", "ficha\\d: cuadrado1 ")]
+    [InlineData("secuencias", "secuencia\\d: sol")]
+    public void LaPrimeraImagenTambienSale(string juego, string imagen)
+    {
+        for (int vez = 0; vez < 20 && !Regex.IsMatch(salida.ToString(), imagen); vez++)
+        {
+            Entrar(juego);
+            Jugar("volver");
+        }
+        Assert.Matches(imagen, salida.ToString());
     }
 }

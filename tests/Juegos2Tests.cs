@@ -86,6 +86,16 @@ public class FigurasTests : Partida
         Assert.DoesNotContain("[sonido] tresEstrellas", salida.ToString());
         Linea("Figuras", objetivos - 2, 1);
     }
+
+    [Fact]
+    public void MezclarDaOtroTableroSinGastarUnoYSeGanaConTresEstrellas()
+    {
+        Entrar("figuras");
+        Jugar(Botones("ficha", Palabra)[0], "mezclar");
+        int objetivos = Tableros(false);
+        Estrellas(3);
+        Linea("Figuras", objetivos + 1, 0);
+    }
 }
 
 public class MayorMenorTests : Partida
@@ -123,6 +133,14 @@ public class MayorMenorTests : Partida
         Comparaciones(1);
         Estrellas(2);
         Linea("Mayor y menor", 4, 1);
+    }
+
+    [Fact]
+    public void UnSegundoToqueEsperaALaSiguienteComparacion()
+    {
+        Entrar("mayormenor");
+        Jugar("esperar 4", "primero", "primero", "esperar 1");
+        Assert.Equal(1, int.Parse(De<Text>("aciertos").text) + int.Parse(De<Text>("errores").text));
     }
 }
 
