@@ -59,8 +59,7 @@ public class AsociarCosas : MonoBehaviour
 
     public void Sonido(AudioClip audio)
     {
-        AudioClip clickClip = audio;
-        clickSource.PlayOneShot(clickClip);
+        clickSource.PlayOneShot(audio);
     }
 
     /// <summary>

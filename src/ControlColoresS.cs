@@ -81,10 +81,6 @@ public class ControlColoresS : MonoBehaviour
             for (int i = 0; i < botones.Length; i++) {
 
                 Sprite aux = imagenes[numa[i]];
-                string aux2 = aux.name;
-
-                botones[i].GetComponent<Button>();
-
                 botones[i].image.sprite = aux;
 
                 botones[i].enabled = true;

@@ -114,7 +114,6 @@ public class DTN : MonoBehaviour
 
     public void Sonido(AudioClip audio)
     {
-        AudioClip clickClip = audio;
-        clickSource.PlayOneShot(clickClip);
+        clickSource.PlayOneShot(audio);
     }
 }

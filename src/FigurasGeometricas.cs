@@ -113,10 +113,6 @@ public class FigurasGeometricas : MonoBehaviour
 
             botones[i].GetComponent<Button>().interactable = true;
             Sprite aux = imagenes[numAlea[i]];
-            string aux2 = aux.name;
-
-            botones[i].GetComponent<Button>();
-
             botones[i].image.sprite = aux;
 
 

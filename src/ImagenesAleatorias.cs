@@ -76,8 +76,6 @@ public class ImagenesAleatorias : MonoBehaviour
             for (int z = 0; z < botones.Length; z++)
             {
                 Sprite valor = imagenes[valores[z]];
-                _ = valor.name;
-                botones[z].GetComponent<Button>();
                 botones[z].image.sprite = valor;
                 botones[z].enabled = true;
 

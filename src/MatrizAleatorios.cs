@@ -56,8 +56,6 @@ public class MatrizAleatorios : MonoBehaviour
         for (int z = 0; z < botones.Length; z++)
         {
             Sprite valor = imagenes[numAlea[z]];
-            _ = valor.name;
-            botones[z].GetComponent<Button>();
             botones[z].image.sprite = valor;
         }
 
@@ -77,8 +75,6 @@ public class MatrizAleatorios : MonoBehaviour
     {
         v = Random.Range(0, botones.Length);
         Sprite valor = botones[v].image.sprite;
-        _ = valor.name;
-        boton.GetComponent<Button>();
         boton.image.sprite = valor;
     }
     public void ControlSonidos()

@@ -74,8 +74,6 @@ public class Secuencias : MonoBehaviour
 
 
         Sprite valor = resultadosI[v];
-        _ = valor.name;
-        boton.GetComponent<Button>();
         boton.image.sprite = valor;
 
         v++;
