@@ -61,7 +61,7 @@ public class ActividadContador : MonoBehaviour
 
         // terminar picks which of the five drawn pictures becomes the prompt, so it must stay
         // below 5 when this runs.
-        enunciado.GetComponent<Image>().sprite = imagenes[numAlea[terminar]];
+        enunciado.sprite = imagenes[numAlea[terminar]];
 
         int valorMayor = numAlea[terminar];
 
@@ -134,7 +134,7 @@ public class ActividadContador : MonoBehaviour
 
 
         string verificar = btn.GetComponentInChildren<Text>().text;
-        string enuncia = enunciado.GetComponent<Image>().sprite.name.Substring(0, 1);
+        string enuncia = enunciado.sprite.name.Substring(0, 1);
 
 
         if (verificar == enuncia)

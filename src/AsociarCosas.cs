@@ -31,7 +31,7 @@ public class AsociarCosas : MonoBehaviour
     {
         string nombre = btn.image.sprite.name;
         // Disabling the pressed button means each choice counts only once.
-        btn.GetComponent<Button>().enabled = false;
+        btn.enabled = false;
 
         // A match is decided by the first four characters of the sprite names, so a pair must
         // share that prefix.

@@ -29,7 +29,7 @@ public class Creditos : MonoBehaviour
 
     public void controlarInput()
     {
-        if(input.GetComponent<InputField>().text.Length > 0)
+        if(input.text.Length > 0)
         {
             comenzar.enabled = true;
         

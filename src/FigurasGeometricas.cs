@@ -101,17 +101,17 @@ public class FigurasGeometricas : MonoBehaviour
         }
         else if (palabra.ToLower().Equals("triangulo"))
         {
-            enunciado.GetComponent<Button>().image.sprite = figurasg[1];
+            enunciado.image.sprite = figurasg[1];
         }
         else
         {
-            enunciado.GetComponent<Button>().image.sprite = figurasg[2];
+            enunciado.image.sprite = figurasg[2];
         }
 
         for (int i = 0; i < botones.Length; i++)
         {
 
-            botones[i].GetComponent<Button>().interactable = true;
+            botones[i].interactable = true;
             Sprite aux = imagenes[numAlea[i]];
             botones[i].image.sprite = aux;
 
@@ -137,7 +137,7 @@ public class FigurasGeometricas : MonoBehaviour
     public void Verificar(Button btn)
     {
 
-        btn.GetComponent<Button>().interactable = false;
+        btn.interactable = false;
 
         // Once every target tile has been picked, further picks do not count.
         if (respuesta > 0)

@@ -54,7 +54,7 @@ public class Secuencias : MonoBehaviour
         {
 
             valor = Random.Range(0, imagenes.Length);
-            secuencias[z].GetComponent<Image>().sprite = imagenes[valores[z]];
+            secuencias[z].sprite = imagenes[valores[z]];
         }
     }
 
@@ -94,7 +94,7 @@ public class Secuencias : MonoBehaviour
                 incorrect.text = "" + negativo;
             }
             val = Random.Range(0, imagenes.Length);
-            secuencias[0].GetComponent<Image>().sprite = imagenes[val];
+            secuencias[0].sprite = imagenes[val];
         }
         else if (btn.name.Equals("segundo"))
         {
@@ -111,7 +111,7 @@ public class Secuencias : MonoBehaviour
 
             }
             val = Random.Range(0, imagenes.Length);
-            secuencias[1].GetComponent<Image>().sprite = imagenes[val];
+            secuencias[1].sprite = imagenes[val];
 
 
 
