@@ -65,7 +65,7 @@ public class AsociarCosas : MonoBehaviour
     /// <summary>
     /// Waits two seconds so the last pick can be seen before the results canvas appears.
     /// </summary>
-    IEnumerator ExCoroutine()
+    IEnumerator MostrarResultado()
     {
         Debug.Log("Comenzó la rutina en la marca de tiempo:" + Time.time);
 
@@ -164,7 +164,7 @@ public class AsociarCosas : MonoBehaviour
 
             // Pushing contar past 6 makes sure the coroutine starts only once.
             contar++;
-            StartCoroutine(ExCoroutine());
+            StartCoroutine(MostrarResultado());
 
 
         }

@@ -77,14 +77,14 @@ public class ControlObjetos : MonoBehaviour
             if (!terminado)
             {
                 terminado = true;
-                StartCoroutine(ExampleCoroutine());
+                StartCoroutine(MostrarResultado());
             }
 
 
 
         }
     }
-    IEnumerator ExampleCoroutine()
+    IEnumerator MostrarResultado()
     {
         yield return new WaitForSeconds(2);
         final.gameObject.SetActive(true);

@@ -75,11 +75,11 @@ public class ControlObjetos1 : MonoBehaviour
             if (!terminado)
             {
                 terminado = true;
-                StartCoroutine(ExampleCoroutine());
+                StartCoroutine(MostrarResultado());
             }
         }
     }
-    IEnumerator ExampleCoroutine()
+    IEnumerator MostrarResultado()
     {
         yield return new WaitForSeconds(2);
         final.gameObject.SetActive(true);

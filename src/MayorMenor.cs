@@ -176,9 +176,9 @@ public class MayorMenor : MonoBehaviour
         // The buttons wait with the next comparison, so one answer is scored per step.
         comparadores[0].enabled = false;
         comparadores[1].enabled = false;
-        StartCoroutine(ExampleCoroutine());
+        StartCoroutine(Avanzar());
     }
-    IEnumerator ExampleCoroutine()
+    IEnumerator Avanzar()
     {
         yield return new WaitForSeconds(1);
 
@@ -229,7 +229,7 @@ public class MayorMenor : MonoBehaviour
             comparadores[1].enabled = true;
         }
     }
-    IEnumerator ExaCoroutine()
+    IEnumerator MostrarPrimerEnunciado()
     {
         // The comparison buttons stay disabled for four seconds at start so the first prompt can
         // be heard before any pick.
@@ -247,7 +247,7 @@ public class MayorMenor : MonoBehaviour
         comparadores[1].enabled = false;
         GenerarPosicionImagen();
         AsignarComparacion();
-        StartCoroutine(ExaCoroutine());
+        StartCoroutine(MostrarPrimerEnunciado());
 
 
 
