@@ -186,15 +186,15 @@ public class ActividadContador : MonoBehaviour
                     estrellas[i].enabled = true;
                 }
 
-                AudioClip starOne = starResult[1];
-                tipo.PlayOneShot(starOne);
+                AudioClip starTwo = starResult[1];
+                tipo.PlayOneShot(starTwo);
             }
             else
             {
                 estrellas[0].enabled = true;
 
-                AudioClip starOne = starResult[2];
-                tipo.PlayOneShot(starOne);
+                AudioClip starThree = starResult[2];
+                tipo.PlayOneShot(starThree);
             }
 
             GuardarInforme obj = new GuardarInforme();

@@ -213,8 +213,8 @@ public class FigurasGeometricas : MonoBehaviour
                     if (!_isPlaying)
                     {
                         _isPlaying = true;
-                        AudioClip starOneff = starResult[0];
-                        tipo.PlayOneShot(starOneff);
+                        AudioClip starOne = starResult[0];
+                        tipo.PlayOneShot(starOne);
                     }
                 }
                 else if(correctos > Mathf.Ceil(auxiliar / 2f) && correctos < auxiliar)
@@ -229,8 +229,8 @@ public class FigurasGeometricas : MonoBehaviour
                     if (!_isPlaying)
                     {
                         _isPlaying = true;
-                        AudioClip starTwot = starResult[1];
-                        tipo.PlayOneShot(starTwot);
+                        AudioClip starTwo = starResult[1];
+                        tipo.PlayOneShot(starTwo);
                     }
                 }
                 else if(correctos <= Mathf.Ceil(auxiliar / 2f))
@@ -240,8 +240,8 @@ public class FigurasGeometricas : MonoBehaviour
                     if (!_isPlaying)
                     {
                         _isPlaying = true;
-                        AudioClip starThreef = starResult[2];
-                        tipo.PlayOneShot(starThreef);
+                        AudioClip starThree = starResult[2];
+                        tipo.PlayOneShot(starThree);
                     }
 
                     
