@@ -33,7 +33,7 @@ public class FigurasGeometricas : MonoBehaviour
     public void ControlSonidos()
     {
         Debug.Log(enunciado.image.sprite.name.Substring(0, 4));
-        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[0]).ToLower().Substring(0, 5)))
+        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals(figuras[0].ToLower().Substring(0, 5)))
         {
 
             AudioClip tipoClip = posiciones[0];
@@ -41,7 +41,7 @@ public class FigurasGeometricas : MonoBehaviour
 
         }
 
-        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[1]).ToLower().Substring(0, 5)))
+        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals(figuras[1].ToLower().Substring(0, 5)))
         {
 
             AudioClip tipoClip = posiciones[1];
@@ -49,7 +49,7 @@ public class FigurasGeometricas : MonoBehaviour
 
         }
 
-        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals((figuras[2]).ToLower().Substring(0, 5)))
+        if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals(figuras[2].ToLower().Substring(0, 5)))
         {
 
             AudioClip tipoClip = posiciones[2];
@@ -91,7 +91,7 @@ public class FigurasGeometricas : MonoBehaviour
 
 
 
-        palabra = figuras[Random.Range(0, 3)];
+        palabra = figuras[Random.Range(0, figuras.Length)];
 
         figura.text = palabra;
 

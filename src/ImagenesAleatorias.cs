@@ -178,7 +178,7 @@ public class ImagenesAleatorias : MonoBehaviour
             AudioClip clickClip = Positive;
             clickSource.PlayOneShot(clickClip);
             correctos++;
-            positivo.text = "" + correctos.ToString();
+            positivo.text = correctos.ToString();
         }
         else
         {
@@ -188,7 +188,7 @@ public class ImagenesAleatorias : MonoBehaviour
             // A wrong pick also takes one off correctos, so the final score can drop below the
             // number of right picks.
             correctos--;
-            negativo.text = "" + incorrectos.ToString();
+            negativo.text = incorrectos.ToString();
         }
 
 

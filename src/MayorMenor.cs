@@ -119,12 +119,12 @@ public class MayorMenor : MonoBehaviour
                 if (int.Parse(comUno) < int.Parse(comDos))
                 {
                     correctos++;
-                    positivo.text = "" + correctos.ToString();
+                    positivo.text = correctos.ToString();
                 }
                 else
                 {
                     incorrectos++;
-                    negativo.text = "" + incorrectos.ToString();
+                    negativo.text = incorrectos.ToString();
                 }
 
             }
@@ -133,12 +133,12 @@ public class MayorMenor : MonoBehaviour
                 if (int.Parse(comUno) > int.Parse(comDos))
                 {
                     correctos++;
-                    positivo.text = "" + correctos.ToString();
+                    positivo.text = correctos.ToString();
                 }
                 else
                 {
                     incorrectos++;
-                    negativo.text = "" + incorrectos.ToString();
+                    negativo.text = incorrectos.ToString();
                 }
             }
         }
@@ -149,12 +149,12 @@ public class MayorMenor : MonoBehaviour
                 if (int.Parse(comDos) < int.Parse(comUno))
                 {
                     correctos++;
-                    positivo.text = "" + correctos.ToString();
+                    positivo.text = correctos.ToString();
                 }
                 else
                 {
                     incorrectos++;
-                    negativo.text = "" + incorrectos.ToString();
+                    negativo.text = incorrectos.ToString();
                 }
 
             }
@@ -163,12 +163,12 @@ public class MayorMenor : MonoBehaviour
                 if (int.Parse(comDos) > int.Parse(comUno))
                 {
                     correctos++;
-                    positivo.text = "" + correctos.ToString();
+                    positivo.text = correctos.ToString();
                 }
                 else
                 {
                     incorrectos++;
-                    negativo.text = "" + incorrectos.ToString();
+                    negativo.text = incorrectos.ToString();
                 }
             }
         }
