@@ -156,15 +156,13 @@ public class ControlColoresS : MonoBehaviour
         if (guardar.Substring(0, 4).Equals(coloresPrimarios[valorColor].Substring(0, 4)))
         {
 
-            AudioClip clickClip = Positive;
-            clickSource.PlayOneShot(clickClip);
+            clickSource.PlayOneShot(Positive);
             correctos++;
             positivo.text = correctos.ToString();
         }
         else
         {
-            AudioClip clickClip = Negative;
-            clickSource.PlayOneShot(clickClip);
+            clickSource.PlayOneShot(Negative);
             incorrectos++;
             // A wrong pick also takes a point off, so correctos can go below zero.
             correctos--;

@@ -18,46 +18,39 @@ public class ControlSonido : MonoBehaviour
         // The names must match exactly, with case included; any other name plays nothing.
         if (boton.image.sprite.name.Equals("amarillo"))
         {
-            AudioClip audio = color[0];
-            tipo.PlayOneShot(audio);
+            tipo.PlayOneShot(color[0]);
 
         }
 
         if (boton.image.sprite.name.Equals("rojo"))
         {
-            AudioClip audio = color[1];
-            tipo.PlayOneShot(audio);
+            tipo.PlayOneShot(color[1]);
         }
 
         if (boton.image.sprite.name.Equals("azul"))
         {
-            AudioClip audio = color[2];
-            tipo.PlayOneShot(audio);
+            tipo.PlayOneShot(color[2]);
         }
 
         if (boton.image.sprite.name.Equals("morado"))
         {
-            AudioClip audio = color[0];
-            tipo.PlayOneShot(audio);
+            tipo.PlayOneShot(color[0]);
         }
 
         if (boton.image.sprite.name.Equals("tomate"))
         {
-            AudioClip audio = color[1];
-            tipo.PlayOneShot(audio);
+            tipo.PlayOneShot(color[1]);
         }
 
         if (boton.image.sprite.name.Equals("verde"))
         {
-            AudioClip audio = color[2];
-            tipo.PlayOneShot(audio);
+            tipo.PlayOneShot(color[2]);
         }
     }
   
     public void clickSound(Button btn)
     {
-        AudioClip clickClip = SoundClick;
-        clickSource.PlayOneShot(clickClip);
+        clickSource.PlayOneShot(SoundClick);
     }
     // Start is called before the first frame update
     void Start()

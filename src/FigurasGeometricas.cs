@@ -36,24 +36,21 @@ public class FigurasGeometricas : MonoBehaviour
         if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals(figuras[0].ToLower().Substring(0, 5)))
         {
 
-            AudioClip tipoClip = posiciones[0];
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[0]);
 
         }
 
         if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals(figuras[1].ToLower().Substring(0, 5)))
         {
 
-            AudioClip tipoClip = posiciones[1];
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[1]);
 
         }
 
         if (enunciado.image.sprite.name.ToLower().Substring(0, 5).Equals(figuras[2].ToLower().Substring(0, 5)))
         {
 
-            AudioClip tipoClip = posiciones[2];
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[2]);
 
         }
     }

@@ -175,15 +175,13 @@ public class ImagenesAleatorias : MonoBehaviour
 
         if (comparar.Equals(coloresPrimarios[valorColor]))
         {
-            AudioClip clickClip = Positive;
-            clickSource.PlayOneShot(clickClip);
+            clickSource.PlayOneShot(Positive);
             correctos++;
             positivo.text = correctos.ToString();
         }
         else
         {
-            AudioClip clickClip = Negative;
-            clickSource.PlayOneShot(clickClip);
+            clickSource.PlayOneShot(Negative);
             incorrectos++;
             // A wrong pick also takes one off correctos, so the final score can drop below the
             // number of right picks.

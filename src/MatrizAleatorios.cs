@@ -84,38 +84,31 @@ public class MatrizAleatorios : MonoBehaviour
         // must be at least five characters and posiciones needs six clips.
         if (btn.image.sprite.name.Substring(0, 5).Equals("atras"))
         {
-            AudioClip tipoClip = posiciones[0];
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[0]);
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("debaj"))
         {
 
-            AudioClip tipoClip = posiciones[1];
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[1]);
 
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("delan"))
         {
 
-            AudioClip tipoClip = posiciones[2];
-
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[2]);
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("encim"))
         {
-            AudioClip tipoClip = posiciones[3];
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[3]);
 
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("arrib"))
         {
-            AudioClip tipoClip = posiciones[4];
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[4]);
         }
         else if (btn.image.sprite.name.Substring(0, 5).Equals("abajo"))
         {
-            AudioClip tipoClip = posiciones[5];
-            tipo.PlayOneShot(tipoClip);
+            tipo.PlayOneShot(posiciones[5]);
         }
     }
 
@@ -127,15 +120,13 @@ public class MatrizAleatorios : MonoBehaviour
     {
         if (button.image.sprite.name.Equals(btn.image.sprite.name))
         {
-            AudioClip clickClip = Positive;
-            clickSource.PlayOneShot(clickClip);
+            clickSource.PlayOneShot(Positive);
             positivo++;
             correcto.text = "" + positivo;
         }
         else
         {
-            AudioClip clickClip = Negative;
-            clickSource.PlayOneShot(clickClip);
+            clickSource.PlayOneShot(Negative);
             negativo++;
             incorrecto.text = "" + negativo;
         }

@@ -68,14 +68,12 @@ public class MayorMenor : MonoBehaviour
         // Odd steps ask for "mayor", even steps for "menor", so step 1 asks for the bigger item.
         if (avance % 2 == 0)
         {
-            AudioClip clip = Enunciado[0];
-            AudioSource.PlayOneShot(clip);
+            AudioSource.PlayOneShot(Enunciado[0]);
             enunPalabra = "menor";
         }
         else
         {
-            AudioClip clip = Enunciado[1];
-            AudioSource.PlayOneShot(clip);
+            AudioSource.PlayOneShot(Enunciado[1]);
             enunPalabra = "mayor";
         }
 
