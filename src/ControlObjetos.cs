@@ -95,7 +95,7 @@ public class ControlObjetos : MonoBehaviour
 
                 estrellas[i].enabled = true;
             }
-            // _isPlaying lets only the first of the repeated coroutines play a result sound.
+            // _isPlaying lets the result sound play only once.
             if (!_isPlaying)
             {
                 _isPlaying = true;
