@@ -94,7 +94,7 @@ public class FigurasGeometricas : MonoBehaviour
 
         if (palabra.ToLower().Equals("cuadrado"))
         {
-            enunciado.GetComponent<Image>().sprite = figurasg[0];
+            enunciado.image.sprite = figurasg[0];
         }
         else if (palabra.ToLower().Equals("triangulo"))
         {
